@@ -143,6 +143,7 @@ namespace BlazorAppClientDemo.Client.Pages
             // Projects each workspace to an ID and Text pair for the first drop-down; its IDs 1
             // and 2 are the keys OnChangeWorkSpace later looks up.
             FirstDdl = ComplexGames.Select(c => new GenericKeyValuePair { ID = c.ID, Text = c.Text }).ToList();
+            OnChangeWorkSpace(new Syncfusion.Blazor.DropDowns.ChangeEventArgs<int?> { Value = DropVal });
         }
 
         public void OnChangeWorkSpace(Syncfusion.Blazor.DropDowns.ChangeEventArgs<int?> args)
@@ -152,8 +153,9 @@ namespace BlazorAppClientDemo.Client.Pages
             var selectedGame = ComplexGames.First(c => c.ID == args.Value);
             // The profile list is cleared and refilled in place rather than replaced, so the
             // drop-down bound to SecondDdl sees the change through the collection's change
-            // notifications and SecondVal can keep a stale ID from the previous workspace.
+            // notifications; SecondVal is cleared, as its ID belongs to the previous workspace.
             SecondDdl.Clear();
+            SecondVal = null;
 
             foreach (var game in selectedGame.Games)
             {
@@ -163,8 +165,7 @@ namespace BlazorAppClientDemo.Client.Pages
 
 
         /// <summary>
-        /// Starts on workspace 2, but the profile list stays empty until ValueChange fires, because
-        /// only OnChangeWorkSpace fills SecondDdl.
+        /// Starts on workspace 2, whose profiles OnInitialized loads through OnChangeWorkSpace.
         /// </summary>
         public int? DropVal { get; set; } = 2;
 

@@ -37,5 +37,17 @@ namespace BlazorAppClientDemo.Client.Tests
 
             Assert.Equal(4, app.FindComponent<Index>().Instance.SecondVal);
         }
+
+        [Fact]
+        public void ProfileStartsWithTheShownWorkSpaceAndIsClearedOnAWorkSpaceChange()
+        {
+            Assert.Equal(new[] { "2 - American Football", "2 - Badminton", "2 - Basketball", "2 - Cricket", "2 - Football", "2 - Golf", "2 - Hockey" }, Options(1));
+
+            Pick(1, "2 - Cricket");
+            Pick(0, "Complex Game 1");
+
+            Assert.Null(app.FindComponent<Index>().Instance.SecondVal);
+            Assert.Equal("", app.FindAll("select")[1].GetAttribute("value"));
+        }
     }
 }
